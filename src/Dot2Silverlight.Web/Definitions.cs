@@ -1,0 +1,9 @@
+using System;
+
+namespace Dot2Silverlight.Web
+{
+    public class Definitions
+    {
+        public static String DOT_PATH = @"C:\Program Files (x86)\Graphviz2.26.3\bin\dot.exe";
+    }
+}
