@@ -1,0 +1,13 @@
+#!/bin/bash
+# Starts the site, calls each job over HTTP as a caller would, then stops the site.
+cd "$(dirname "$0")"
+./start.sh &
+u=http://127.0.0.1:8080
+for i in $(seq 120); do curl -sf $u/_Default.aspx -o /dev/null && break; sleep 1; done
+p=0 f=0
+check() { if grep -q "$2" <<<"$3"; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
+check "default page with form1" 'id="form1"' "$(curl -sf $u/_Default.aspx)"
+nginx -c $PWD/nginx.conf -s quit
+wait
+echo "$p passed, $f failed"
+[ $f = 0 ]
