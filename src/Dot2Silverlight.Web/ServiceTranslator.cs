@@ -21,8 +21,8 @@ namespace Dot2Silverlight.Web
 
             sessionId = SessionFileKey(sessionId);
 
-            String sourceFile = sourcePath + @"\final_" + sessionId + @".dot";
-            String targetFile = targetPath + @"\final_" + sessionId + @".xdot";
+            String sourceFile = Path.Combine(sourcePath, "final_" + sessionId + @".dot");
+            String targetFile = Path.Combine(targetPath, "final_" + sessionId + @".xdot");
             
             StreamWriter stream = new StreamWriter(sourceFile);
 
