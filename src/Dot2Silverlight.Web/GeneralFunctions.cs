@@ -23,12 +23,13 @@ namespace Dot2Silverlight.Web
 
             process.Start();
 
+            System.Threading.Tasks.Task<string> errorReader = process.StandardError.ReadToEndAsync();
             string result = process.StandardOutput.ReadToEnd();
-            string errorResult = process.StandardError.ReadToEnd();
+            string errorResult = errorReader.Result;
 
             process.WaitForExit();
 
-            if (errorResult.Length > 0)
+            if (process.ExitCode != 0)
             {
                 finalResult = errorResult;
             }
